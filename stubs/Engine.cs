@@ -80,7 +80,7 @@ namespace UnityEngine
         }
 
         // Removes every object not kept by DontDestroyOnLoad, makes the scene, then wakes it.
-        static void Load(string scene)
+        public static void Load(string scene)
         {
             foreach (var g in objects.Where(g => !Kept(g)).ToList()) Remove(g, false);
             loading = true;

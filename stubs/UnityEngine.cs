@@ -38,7 +38,8 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = AddComponent<Transform>();
+            transform = new Transform { name = name, gameObject = this };
+            components.Add(transform);
             Engine.objects.Add(this);
         }
 
