@@ -34,6 +34,7 @@ public static class Host
         Engine.scenes["Boot"] = () => new GameObject("LoadScene").AddComponent<LoadScene>();
         Engine.scenes["StartGame"] = MakeStartGame;
         Engine.Load("Boot");
+        // The first frame's LoadScene loads StartGame; the second starts its scripts.
         Engine.Frame();
         Engine.Frame();
         string line;

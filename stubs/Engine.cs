@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         // The scenes that LoadScene can make, registered by the host under their names.
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        public static int frame;
+        internal static int frame;
         public static bool quit;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour target, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
@@ -44,7 +44,7 @@ namespace UnityEngine
             if (!loading) Console.WriteLine(line);
         }
 
-        public static void LoadScene(string sceneName) => sceneToLoad = sceneName;
+        internal static void LoadScene(string sceneName) => sceneToLoad = sceneName;
 
         internal static void Destroy(Object obj)
         {
