@@ -128,7 +128,7 @@ public static class Host
 
     static void MakeStartGame()
     {
-        var bgm = Make("BGM");
+        Make("BGM");
         Make("EventSystem").AddComponent<EventSystem>();
         var itemUi = Make("ItemUI");
         itemUi.AddComponent<KeepObject>();
