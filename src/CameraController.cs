@@ -51,6 +51,8 @@ public class CameraController : MonoBehaviour
             bool_memoCamera = true;
             mainCamera.SetActive(false);
             memoCamera.SetActive(true);
+            monitorCamera.SetActive(false);
+            ticketboxCamera.SetActive(false);
             Display.SetActive(false);
         }
         else if (Input.GetKey("t"))//Tablet
@@ -60,6 +62,8 @@ public class CameraController : MonoBehaviour
             bool_monitorCamera = true;
             mainCamera.SetActive(false);
             monitorCamera.SetActive(true);
+            memoCamera.SetActive(false);
+            ticketboxCamera.SetActive(false);
             Display.SetActive(true);
             Invoke("UiOn", 1.0f);
             if(isOnce == false)
@@ -73,6 +77,8 @@ public class CameraController : MonoBehaviour
             bool_ticketboxCamera = true;
             mainCamera.SetActive(false);
             ticketboxCamera.SetActive(true);
+            memoCamera.SetActive(false);
+            monitorCamera.SetActive(false);
             Display.SetActive(false);
         }
         else if (Input.GetKey("f"))

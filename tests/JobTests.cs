@@ -64,6 +64,9 @@ public class JobTests
         InOrder(lines, "monitorCamera shown", "Display shown", "Wwise: event Tablet posted on Cameras",
             "Ui1: hidden, position (0, 0, 0), angles (0, 0, 0)", "Ui1 shown");
         Assert.Single(lines, "Wwise: event Tablet posted on Cameras");
+        // Switching straight from one view to another hides the one before.
+        InOrder(Play("key m\nwait 0.1\nkey t\nwait 0.1\nkey b\nwait 0.1"),
+            "memoCamera shown", "monitorCamera shown", "memoCamera hidden", "ticketboxCamera shown", "monitorCamera hidden");
     }
 
     [Fact]
