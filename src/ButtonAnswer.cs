@@ -28,10 +28,8 @@ public class ButtonAnswer : MonoBehaviour
     public GameObject PhoneDisplay;
     //扉アニメーション用
     public GameObject GoalDoor;
-    GameObject Door;
     Animator myAnimator;
     //LINEのテクスチャ取得用
-    GameObject obja = null;
     Image LineImage = null;
 
     void Start()
@@ -47,13 +45,11 @@ public class ButtonAnswer : MonoBehaviour
     public void OnClick()
     {
         //LINEのテクスチャ取得
-        obja = GameObject.Find("LineImage");
-        LineImage = obja.GetComponent<Image>();
+        LineImage = GameObject.Find("LineImage").GetComponent<Image>();
         //非表示スレッド取得
         LINE = GameObject.Find("LINE");
         LINE2 = GameObject.Find("LINE2");
-        Door = GameObject.Find("DoorV3");
-        myAnimator = Door.GetComponent<Animator>();
+        myAnimator = GameObject.Find("DoorV3").GetComponent<Animator>();
 
         //Wwise再生
         MyEvent.Post(gameObject);

@@ -16,7 +16,6 @@ public class ButtonScript : MonoBehaviour
     public Sprite ReturnLineSource;
     GameObject trainIdle;
 
-    GameObject obja = null;
     Image line = null;
 
     void Start()
@@ -32,8 +31,7 @@ public class ButtonScript : MonoBehaviour
     public void OnClick()
     {
         //LINEのテクスチャ取得
-        obja = GameObject.Find("LineImage");
-        line = obja.GetComponent<Image>();
+        line = GameObject.Find("LineImage").GetComponent<Image>();
         //Event再生
         MyEvent.Post(gameObject);
         //テクスチャを送られた文章に

@@ -11,7 +11,6 @@ public class GetPhone : MonoBehaviour
     public Sprite itemSource0;
     public AK.Wwise.Event MyEvent;
     private Rigidbody rigidBody;
-    GameObject obja = null;
     Image phone = null;
 
     // Start is called before the first frame update
@@ -19,8 +18,7 @@ public class GetPhone : MonoBehaviour
     {
         rigidBody = gameObject.GetComponent<Rigidbody>();
         // ItemImage must exist and be active at Start.
-        obja = GameObject.Find("ItemImage");
-        phone = obja.GetComponent<Image>();
+        phone = GameObject.Find("ItemImage").GetComponent<Image>();
 
     }
 

@@ -12,8 +12,6 @@ public class GetTicket : MonoBehaviour
     public Sprite itemSource0;
     public AK.Wwise.Event MyEvent;
     private Rigidbody rigidBody;
-
-    GameObject obja = null;
     Image ticket = null;
 
     // Start is called before the first frame update
@@ -22,8 +20,7 @@ public class GetTicket : MonoBehaviour
         rigidBody = gameObject.GetComponent<Rigidbody>();
         // ItemImage is shared with the phone, so taking the ticket replaces whatever sprite it
         // shows.
-        obja = GameObject.Find("ItemImage");
-        ticket = obja.GetComponent<Image>();
+        ticket = GameObject.Find("ItemImage").GetComponent<Image>();
 
     }
 

@@ -34,11 +34,6 @@ public class InputQuestion : MonoBehaviour
     public Sprite markSource8;
     public Sprite markSource9;
 
-    GameObject obja = null;
-    GameObject objb = null;
-    GameObject objc = null;
-    GameObject objd = null;
-
     Image rba = null;
     Image rbb = null;
     Image rbc = null;
@@ -80,15 +75,10 @@ public class InputQuestion : MonoBehaviour
     {
         // The slots are found by name, while ShowMarkImage writes to button0..button3; the two
         // must be the same Images or the fill check never moves on.
-        obja = GameObject.Find("Image");
-        objb = GameObject.Find("Image1");
-        objc = GameObject.Find("Image2");
-        objd = GameObject.Find("Image3");
-
-        rba = obja.GetComponent<Image>();
-        rbb = objb.GetComponent<Image>();
-        rbc = objc.GetComponent<Image>();
-        rbd = objd.GetComponent<Image>();
+        rba = GameObject.Find("Image").GetComponent<Image>();
+        rbb = GameObject.Find("Image1").GetComponent<Image>();
+        rbc = GameObject.Find("Image2").GetComponent<Image>();
+        rbd = GameObject.Find("Image3").GetComponent<Image>();
     }
 
     public void OnClickButton(int position)

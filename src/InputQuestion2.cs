@@ -32,11 +32,6 @@ public class InputQuestion2 : MonoBehaviour
     public Sprite markSource8;
     public Sprite markSource9;
 
-    GameObject obja = null;
-    GameObject objb = null;
-    GameObject objc = null;
-    GameObject objd = null;
-
     Image rba = null;
     Image rbb = null;
     Image rbc = null;
@@ -74,15 +69,10 @@ public class InputQuestion2 : MonoBehaviour
     {
         // Finds the same slot names as InputQuestion; if both run in one scene they share the
         // display and its sprites.
-        obja = GameObject.Find("Image");
-        objb = GameObject.Find("Image1");
-        objc = GameObject.Find("Image2");
-        objd = GameObject.Find("Image3");
-
-        rba = obja.GetComponent<Image>();
-        rbb = objb.GetComponent<Image>();
-        rbc = objc.GetComponent<Image>();
-        rbd = objd.GetComponent<Image>();
+        rba = GameObject.Find("Image").GetComponent<Image>();
+        rbb = GameObject.Find("Image1").GetComponent<Image>();
+        rbc = GameObject.Find("Image2").GetComponent<Image>();
+        rbd = GameObject.Find("Image3").GetComponent<Image>();
     }
 
     public void OnClickButton(int position)

@@ -9,15 +9,13 @@ public class ItemUi : MonoBehaviour
     public Sprite itemSource0;
     public Sprite itemSource1;
 
-    GameObject obja = null;
     Image item = null;
 
     // Start is called before the first frame update
     void Start()
     {
         // ItemImage must be active at Start for Find to return it.
-        obja = GameObject.Find("ItemImage");
-        item = obja.GetComponent<Image>();
+        item = GameObject.Find("ItemImage").GetComponent<Image>();
     }
 
     void OnTriggerEnter(Collider other)

@@ -11,7 +11,6 @@ public class LeaveTrain : MonoBehaviour
 {
     Animator myAnimator;
 
-    GameObject Ui;
     private float maxRange = -600;
 
     public GameObject MusicA;
@@ -30,8 +29,7 @@ public class LeaveTrain : MonoBehaviour
         myAnimator = GetComponent<Animator>();
 
         //ゲーム進行の判定 
-        Ui = GameObject.Find("ItemImage");
-        phone = Ui.GetComponent<Image>();
+        phone = GameObject.Find("ItemImage").GetComponent<Image>();
         // A Sprite converts to true only when one is assigned, so this tests whether an item was
         // taken.
         if (phone.sprite == true)
