@@ -34,10 +34,10 @@ public class InputQuestion : MonoBehaviour
     public Sprite markSource8;
     public Sprite markSource9;
 
-    Image rba = null;
-    Image rbb = null;
-    Image rbc = null;
-    Image rbd = null;
+    Image slot0 = null;
+    Image slot1 = null;
+    Image slot2 = null;
+    Image slot3 = null;
 
     /// <summary>
     /// Button position p maps to digit p+1, with position 9 giving Zero; this is the layout 1..9
@@ -75,10 +75,10 @@ public class InputQuestion : MonoBehaviour
     {
         // The slots are found by name, while ShowMarkImage writes to button0..button3; the two
         // must be the same Images or the fill check never moves on.
-        rba = GameObject.Find("Image").GetComponent<Image>();
-        rbb = GameObject.Find("Image1").GetComponent<Image>();
-        rbc = GameObject.Find("Image2").GetComponent<Image>();
-        rbd = GameObject.Find("Image3").GetComponent<Image>();
+        slot0 = GameObject.Find("Image").GetComponent<Image>();
+        slot1 = GameObject.Find("Image1").GetComponent<Image>();
+        slot2 = GameObject.Find("Image2").GetComponent<Image>();
+        slot3 = GameObject.Find("Image3").GetComponent<Image>();
     }
 
     public void OnClickButton(int position)
@@ -86,19 +86,19 @@ public class InputQuestion : MonoBehaviour
         MyEvent.Post(gameObject);
 
         // The first slot with no sprite takes the digit, so input always fills from left to right.
-        if (rba.sprite == null)
+        if (slot0.sprite == null)
         {
             ShowMarkImage(position);
         }
-        else if (rbb.sprite == null)
+        else if (slot1.sprite == null)
         {
             ShowMarkImage2(position);
         }
-        else if (rbc.sprite == null)
+        else if (slot2.sprite == null)
         {
             ShowMarkImage3(position);
         }
-        else if (rbd.sprite == null)
+        else if (slot3.sprite == null)
         {
             ShowMarkImage4(position);
         }
@@ -106,7 +106,7 @@ public class InputQuestion : MonoBehaviour
         {
             // A press on a full display only clears it and is not entered, so after four wrong
             // digits the next press is lost.
-            Filed();
+            ResetSlots();
         }
 
         // Checked after each press; only a full display can match, since empty slots are null.
@@ -122,10 +122,10 @@ public class InputQuestion : MonoBehaviour
     /// </summary>
     bool IsClear()
     {
-        if ((rba.sprite == markSource0) &&
-            (rbb.sprite == markSource0) &&
-            (rbc.sprite == markSource0) &&
-            (rbd.sprite == markSource5))
+        if ((slot0.sprite == markSource0) &&
+            (slot1.sprite == markSource0) &&
+            (slot2.sprite == markSource0) &&
+            (slot3.sprite == markSource5))
         {
             return true;
         }
@@ -147,12 +147,12 @@ public class InputQuestion : MonoBehaviour
         Destroy(Ui2);
     }
 
-    void Filed()
+    void ResetSlots()
     {
-        rba.sprite = null;
-        rbb.sprite = null;
-        rbc.sprite = null;
-        rbd.sprite = null;
+        slot0.sprite = null;
+        slot1.sprite = null;
+        slot2.sprite = null;
+        slot3.sprite = null;
     }
 
     /// <summary>

@@ -32,10 +32,10 @@ public class InputQuestion2 : MonoBehaviour
     public Sprite markSource8;
     public Sprite markSource9;
 
-    Image rba = null;
-    Image rbb = null;
-    Image rbc = null;
-    Image rbd = null;
+    Image slot0 = null;
+    Image slot1 = null;
+    Image slot2 = null;
+    Image slot3 = null;
 
     /// <summary>
     /// Same layout: position p gives digit p+1, and position 9 gives Zero.
@@ -69,10 +69,10 @@ public class InputQuestion2 : MonoBehaviour
     {
         // Finds the same slot names as InputQuestion; if both run in one scene they share the
         // display and its sprites.
-        rba = GameObject.Find("Image").GetComponent<Image>();
-        rbb = GameObject.Find("Image1").GetComponent<Image>();
-        rbc = GameObject.Find("Image2").GetComponent<Image>();
-        rbd = GameObject.Find("Image3").GetComponent<Image>();
+        slot0 = GameObject.Find("Image").GetComponent<Image>();
+        slot1 = GameObject.Find("Image1").GetComponent<Image>();
+        slot2 = GameObject.Find("Image2").GetComponent<Image>();
+        slot3 = GameObject.Find("Image3").GetComponent<Image>();
     }
 
     public void OnClickButton(int position)
@@ -80,27 +80,27 @@ public class InputQuestion2 : MonoBehaviour
         MyEvent.Post(gameObject);
 
         // Fills the first empty slot, from left to right.
-        if (rba.sprite == null)
+        if (slot0.sprite == null)
         {
             ShowMarkImage(position);
 
         }
-        else if (rbb.sprite == null)
+        else if (slot1.sprite == null)
         {
             ShowMarkImage2(position);
         }
-        else if (rbc.sprite == null)
+        else if (slot2.sprite == null)
         {
             ShowMarkImage3(position);
         }
-        else if (rbd.sprite == null)
+        else if (slot3.sprite == null)
         {
             ShowMarkImage4(position);
         }
         else
         {
             // A fifth press only clears the display; that digit is not kept.
-            Filed();
+            ResetSlots();
         }
 
         // Clears straight away, unlike InputQuestion; the delays are inside Cleared.
@@ -115,10 +115,10 @@ public class InputQuestion2 : MonoBehaviour
     /// </summary>
     bool IsClear()
     {
-        if ((rba.sprite == markSource0) &&
-            (rbb.sprite == markSource2) &&
-            (rbc.sprite == markSource9) &&
-            (rbd.sprite == markSource4))
+        if ((slot0.sprite == markSource0) &&
+            (slot1.sprite == markSource2) &&
+            (slot2.sprite == markSource9) &&
+            (slot3.sprite == markSource4))
         {
             return true;
         }
@@ -136,12 +136,12 @@ public class InputQuestion2 : MonoBehaviour
         Invoke("UiDestroy", 1.0f);
      }
 
-    void Filed()
+    void ResetSlots()
     {
-        rba.sprite = null;
-        rbb.sprite = null;
-        rbc.sprite = null;
-        rbd.sprite = null;
+        slot0.sprite = null;
+        slot1.sprite = null;
+        slot2.sprite = null;
+        slot3.sprite = null;
     }
 
     void UiOn()
