@@ -21,7 +21,7 @@ public class LeaveTrain : MonoBehaviour
     public GameObject WarpScene;
 
     // テクスチャ
-    Image phone = null;
+    Image item = null;
 
     // Start is called before the first frame update
     void Start()
@@ -29,10 +29,10 @@ public class LeaveTrain : MonoBehaviour
         myAnimator = GetComponent<Animator>();
 
         //ゲーム進行の判定 
-        phone = GameObject.Find("ItemImage").GetComponent<Image>();
+        item = GameObject.Find("ItemImage").GetComponent<Image>();
         // A Sprite converts to true only when one is assigned, so this tests whether an item was
         // taken.
-        if (phone.sprite == true)
+        if (item.sprite == true)
         {
             WarpScene.SetActive(false);
 
@@ -56,7 +56,7 @@ public class LeaveTrain : MonoBehaviour
     void Update()
     {
         // Removes the train once it has moved past z -600.
-        if ((transform.position.z < maxRange))
+        if (transform.position.z < maxRange)
         {
             Destroy(gameObject);
         }
